@@ -6,6 +6,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace FendaTec.DncLauncher {
@@ -24,9 +25,11 @@ namespace FendaTec.DncLauncher {
                 return 1;
             }
 
-            // Arguments containing a space are wrapped in quotes, so "a b" and c become "a b" c.
+            // Arguments that are empty or hold white space or a quote are wrapped in quotes, doubling the
+            // backslashes before a quote or the end and escaping quotes, so "a b" and c become "a b" c.
             string extra = string.Join(" ",
-                args.Select(a => a.Contains(" ") ? "\"" + a + "\"" : a));
+                args.Select(a => a.Length > 0 && !a.Any(c => char.IsWhiteSpace(c) || c == '"') ? a
+                    : "\"" + Regex.Replace(Regex.Replace(a, @"(\\*)""", @"$1$1\"""), @"(\\+)\z", "$1$1") + "\""));
             // Trim drops the trailing space when no arguments came, leaving just --dnc.
             string launchArgs = (Args + " " + extra).Trim();
 
