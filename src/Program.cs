@@ -12,7 +12,7 @@ using System.Windows.Forms;
 namespace FendaTec.DncLauncher {
     internal static class Program {
         private const string Title = "DalreFen DNC Center";
-        private const string Args  = "--dnc";
+        private const string DncModeArg = "--dnc";
 
         [STAThread]
         private static int Main(string[] args) {
@@ -31,7 +31,7 @@ namespace FendaTec.DncLauncher {
                 args.Select(a => a.Length > 0 && !a.Any(c => char.IsWhiteSpace(c) || c == '"') ? a
                     : "\"" + Regex.Replace(Regex.Replace(a, @"(\\*)""", @"$1$1\"""), @"(\\+)\z", "$1$1") + "\""));
             // Trim drops the trailing space when no arguments came, leaving just --dnc.
-            string launchArgs = (Args + " " + extra).Trim();
+            string launchArgs = (DncModeArg + " " + extra).Trim();
 
             try {
                 ProcessStartInfo psi = new ProcessStartInfo(exe, launchArgs) {
